@@ -18,9 +18,8 @@ namespace MonitoringDataProvider.Mappers
 				return PdfOutputPathType.None;
 			}
 
-			// Checks run in this order and compare case-sensitively, so a path starting "c:" falls
-			// through to OtherDrive.
-			if (settingsPdfOutputPath.StartsWith(BifCDriveIdentifier))
+			// Checks run in this order; drive letters ignore case, so "c:" is drive C as well.
+			if (settingsPdfOutputPath.StartsWith(BifCDriveIdentifier, StringComparison.OrdinalIgnoreCase))
 			{
 				return PdfOutputPathType.DriveC;
 			}
