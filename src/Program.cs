@@ -122,7 +122,7 @@ namespace MonitoringDataProvider
                             .Select((r) => new DiagnosisFileTypeCount(
                                 r.Key,
                                 r.Count((d) => d.PrintedState == PdfCenter.Domain.Model.Enum.PrintState.Printed),
-                                r.Count((d) => d.SavedState == PdfCenter.Domain.Model.Enum.SaveState.Saved)))
+                                r.Count()))
                             .ToList();
                     }
                     catch (Exception ex)

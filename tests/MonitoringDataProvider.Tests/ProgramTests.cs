@@ -20,7 +20,7 @@ namespace MonitoringDataProvider.Tests
 
 		private const string Figures =
 			"{\"DocumentQuota\":{\"AvgSize\":5767168,\"Collected\":2," +
-			"\"DiagnosisFileTypeQuota\":[{\"PrintedDocuments\":2,\"ReceivedDocuments\":1,\"Type\":0},{\"PrintedDocuments\":0,\"ReceivedDocuments\":1,\"Type\":1}]," +
+			"\"DiagnosisFileTypeQuota\":[{\"PrintedDocuments\":2,\"ReceivedDocuments\":2,\"Type\":0},{\"PrintedDocuments\":0,\"ReceivedDocuments\":1,\"Type\":1}]," +
 			"\"FileNameAndSize\":[{\"Length\":10485761,\"Name\":\"d.pdf\"}]," +
 			"\"FileSizeQuota\":[{\"Count\":1,\"FileSizeGroup\":1},{\"Count\":1,\"FileSizeGroup\":2},{\"Count\":0,\"FileSizeGroup\":3},{\"Count\":0,\"FileSizeGroup\":4}," +
 			"{\"Count\":0,\"FileSizeGroup\":5},{\"Count\":0,\"FileSizeGroup\":6},{\"Count\":0,\"FileSizeGroup\":7},{\"Count\":0,\"FileSizeGroup\":8},{\"Count\":0,\"FileSizeGroup\":9}," +
