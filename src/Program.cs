@@ -212,7 +212,7 @@ namespace MonitoringDataProvider
 
                         // Evaluate bigger file sizes and file names to understand when such performance impact occurs.
                         biggerFilesAndLengths.AddRange(filesForFileSizeHistory
-                            .FindAll((file) => file.Length > FileSizeGroupSettings.BifFileSizeThreshold)
+                            .FindAll((file) => file.Length > FileSizeGroupSettings.BigFileSizeThreshold)
                             .Select((fi) => new FileNameAndSize(fi.Name, fi.Length)));
                     }
                 }

@@ -24,12 +24,12 @@ namespace MonitoringDataProvider.Data
 	public class FileSizeGroupSettings
 	{
 		/// <summary>
-		/// BifOneMegabyte is 2^20 bytes, so the threshold is 10,485,760 bytes. The constants are
+		/// OneMegabyte is 2^20 bytes, so the threshold is 10,485,760 bytes. The constants are
 		/// int: the largest product used, 100 MiB, fits, but a product above int.MaxValue would not
 		/// compile.
 		/// </summary>
-		public const int BifFileSizeThreshold = (10 * BifOneMegabyte);
-		private const int BifOneMegabyte = 1048576;
+		public const int BigFileSizeThreshold = (10 * OneMegabyte);
+		private const int OneMegabyte = 1048576;
 
 		/// <summary>
 		/// Each group starts one byte above the previous maximum, running from 0 to long.MaxValue,
@@ -37,19 +37,19 @@ namespace MonitoringDataProvider.Data
 		/// </summary>
 		public readonly List<FileSizeGroupSetting> list = new List<FileSizeGroupSetting>
 		{
-			new FileSizeGroupSetting(FileSizeGroup.Azure, 0, 1 * BifOneMegabyte),
-			new FileSizeGroupSetting(FileSizeGroup.Blue, (1 * BifOneMegabyte) + 1, 2 * BifOneMegabyte),
-			new FileSizeGroupSetting(FileSizeGroup.Crimson, (2 * BifOneMegabyte) + 1, 3 * BifOneMegabyte),
-			new FileSizeGroupSetting(FileSizeGroup.Dodger, (3 * BifOneMegabyte) + 1, 4 * BifOneMegabyte),
-			new FileSizeGroupSetting(FileSizeGroup.Indigo, (4 * BifOneMegabyte) + 1, 5 * BifOneMegabyte),
-			new FileSizeGroupSetting(FileSizeGroup.Lemon, (5 * BifOneMegabyte) + 1, 6 * BifOneMegabyte),
-			new FileSizeGroupSetting(FileSizeGroup.Mint, (6 * BifOneMegabyte) + 1, 7 * BifOneMegabyte),
-			new FileSizeGroupSetting(FileSizeGroup.Navy, (7 * BifOneMegabyte) + 1, 8 * BifOneMegabyte),
-			new FileSizeGroupSetting(FileSizeGroup.Orange, (8 * BifOneMegabyte) + 1, 9 * BifOneMegabyte),
-			new FileSizeGroupSetting(FileSizeGroup.Pink, (9 * BifOneMegabyte) + 1, 10 * BifOneMegabyte),
-			new FileSizeGroupSetting(FileSizeGroup.Red, (10 * BifOneMegabyte) + 1, 30 * BifOneMegabyte),
-			new FileSizeGroupSetting(FileSizeGroup.Silver, (30 * BifOneMegabyte) + 1, 100 * BifOneMegabyte),
-			new FileSizeGroupSetting(FileSizeGroup.Yellow, (100 * BifOneMegabyte) + 1, long.MaxValue)
+			new FileSizeGroupSetting(FileSizeGroup.Azure, 0, 1 * OneMegabyte),
+			new FileSizeGroupSetting(FileSizeGroup.Blue, (1 * OneMegabyte) + 1, 2 * OneMegabyte),
+			new FileSizeGroupSetting(FileSizeGroup.Crimson, (2 * OneMegabyte) + 1, 3 * OneMegabyte),
+			new FileSizeGroupSetting(FileSizeGroup.Dodger, (3 * OneMegabyte) + 1, 4 * OneMegabyte),
+			new FileSizeGroupSetting(FileSizeGroup.Indigo, (4 * OneMegabyte) + 1, 5 * OneMegabyte),
+			new FileSizeGroupSetting(FileSizeGroup.Lemon, (5 * OneMegabyte) + 1, 6 * OneMegabyte),
+			new FileSizeGroupSetting(FileSizeGroup.Mint, (6 * OneMegabyte) + 1, 7 * OneMegabyte),
+			new FileSizeGroupSetting(FileSizeGroup.Navy, (7 * OneMegabyte) + 1, 8 * OneMegabyte),
+			new FileSizeGroupSetting(FileSizeGroup.Orange, (8 * OneMegabyte) + 1, 9 * OneMegabyte),
+			new FileSizeGroupSetting(FileSizeGroup.Pink, (9 * OneMegabyte) + 1, 10 * OneMegabyte),
+			new FileSizeGroupSetting(FileSizeGroup.Red, (10 * OneMegabyte) + 1, 30 * OneMegabyte),
+			new FileSizeGroupSetting(FileSizeGroup.Silver, (30 * OneMegabyte) + 1, 100 * OneMegabyte),
+			new FileSizeGroupSetting(FileSizeGroup.Yellow, (100 * OneMegabyte) + 1, long.MaxValue)
 		};
 	}
 }

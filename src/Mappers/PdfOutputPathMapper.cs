@@ -8,8 +8,8 @@ namespace MonitoringDataProvider.Mappers
 	/// </summary>
 	public static class PdfOutputPathMapper
 	{
-		private const string BifCDriveIdentifier = @"C:";
-		private const string BifNetworkPathIdentifier = @"\\";
+		private const string CDriveIdentifier = @"C:";
+		private const string NetworkPathIdentifier = @"\\";
 
 		public static PdfOutputPathType FromPath(string settingsPdfOutputPath)
 		{
@@ -19,12 +19,12 @@ namespace MonitoringDataProvider.Mappers
 			}
 
 			// Checks run in this order; drive letters ignore case, so "c:" is drive C as well.
-			if (settingsPdfOutputPath.StartsWith(BifCDriveIdentifier, StringComparison.OrdinalIgnoreCase))
+			if (settingsPdfOutputPath.StartsWith(CDriveIdentifier, StringComparison.OrdinalIgnoreCase))
 			{
 				return PdfOutputPathType.DriveC;
 			}
 
-			if (settingsPdfOutputPath.StartsWith(BifNetworkPathIdentifier))
+			if (settingsPdfOutputPath.StartsWith(NetworkPathIdentifier))
 			{
 				return PdfOutputPathType.Network;
 			}
