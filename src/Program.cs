@@ -32,10 +32,10 @@ namespace MonitoringDataProvider
             if (VerboseMode)
             {
                 // Get Version from Assembly
-                string application_Version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
+                string applicationVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
 
                 Logger.Info("******************************************************************************");
-                Logger.Info($"PDF Center Monitoring Data Provider {application_Version} starts");
+                Logger.Info($"PDF Center Monitoring Data Provider {applicationVersion} starts");
                 Logger.Info("This application provides application monitoring data based on PDF Center's database.");
                 Logger.Info($"Running in the context of user '{WindowsIdentity.GetCurrent().Name}'");
                 Logger.Info("******************************************************************************");
