@@ -98,7 +98,7 @@ namespace MonitoringDataProvider
             using (var dbContext = new ApplicationDbContext(Properties.Settings.Default.DatabaseLocation))
             {
                 // The query is only built here; each Any and Count below sends its own query.
-                IQueryable<DiagnosisFile> diagnosisFileData = dbContext.DiagnosisFiles.Where((d) => d.ReceivedDate > dateThreshold).AsQueryable();
+                IQueryable<DiagnosisFile> diagnosisFileData = dbContext.DiagnosisFiles.Where((d) => d.ReceivedDate > dateThreshold);
                 long documentQuotaReceived = 0;
                 long documentQuotaPrinted = 0;
                 long documentQuotaCollected = 0;
@@ -162,8 +162,7 @@ namespace MonitoringDataProvider
                     var di = new DirectoryInfo(internalStorageForCopiedFiles);
                     files.AddRange(
                         di.EnumerateFiles(pattern)
-                        .Where((file) => file.CreationTime > dateThreshold)
-                        .ToList());
+                        .Where((file) => file.CreationTime > dateThreshold));
 
                     if (files.Any())
                     {
@@ -196,8 +195,7 @@ namespace MonitoringDataProvider
                     var di = new DirectoryInfo(internalStorageForCopiedFiles);
                     filesForFileSizeHistory.AddRange(
                         di.EnumerateFiles(pattern)
-                        .Where((file) => file.CreationTime > fileSizeDateThreshold)
-                        .ToList());
+                        .Where((file) => file.CreationTime > fileSizeDateThreshold));
 
                     // Groups are inclusive at both ends with no gaps, so each file is counted in
                     // exactly one group. Files strictly above 10 MiB are the same ones counted in
